@@ -1,6 +1,5 @@
-// Small replacement for the image-effect helpers that MotionBlur2 and VortexEffect2 derive from and
-// call, written from those calls. It hands the effect's values to the material; the renderer is not
-// rebuilt, so the blit itself draws nothing.
+// Small replacement for the image-effect helpers that the two effects derive from and call. It hands
+// the values to the material; the renderer is not rebuilt, so nothing is drawn.
 using UnityEngine;
 
 public class ImageEffectBase : MonoBehaviour {

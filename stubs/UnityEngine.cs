@@ -1,16 +1,15 @@
-// Stand-in for the Unity engine, which can't be had here: only the members that src/, the start and
-// the tests call. The host sets the input and sends the engine's calls through SendMessage.
+// Stand-in for the Unity engine, which can't be had here: only the members that are called. The
+// host sets the input and sends the engine's calls through SendMessage.
 using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine {
 
 	public class Object {
-		// The engine frees native resources here; nothing to free in the stand-in.
+		// Nothing to free, and no scene is unloaded.
 		public static void Destroy(Object obj){
 		}
 
-		// Every object of the stand-in outlives scene loads: the host loads no scene.
 		public static void DontDestroyOnLoad(Object target){
 		}
 
@@ -101,7 +100,7 @@ namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName = "";
 
-		// The host has no scenes to load, so it keeps the name asked for.
+		// No scene is loaded: the name asked for is kept.
 		public static void LoadLevel(string name){
 			loadedLevelName = name;
 		}
@@ -161,7 +160,7 @@ namespace UnityEngine {
 		public int width;
 		public int height;
 
-		// Only the size is kept: the stand-in holds no pixels.
+		// No pixels: only the size.
 		public RenderTexture(int width, int height, int depth){
 			this.width = width;
 			this.height = height;
@@ -175,7 +174,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// Keeps the values handed to the shader, so the host can read what an effect set.
+	// Keeps the values handed to the shader.
 	public class Material : Object {
 		Dictionary<string, object> values = new Dictionary<string, object>();
 

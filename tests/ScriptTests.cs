@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -79,12 +80,6 @@ public class ScriptTests {
 		Assert.Equal(new int[] { -5, -4 }, new int[] { b.GetLives(), b.GetScore() });
 	}
 
-	[Fact]
-	public void QGoesBackToThePreloader(){
-		Frame(new GameObject().AddComponent<ControllerData>().gameObject, "q");
-		Assert.Equal("preloader", Application.loadedLevelName);
-	}
-
 	static TiltControl Tilt(TiltControl.RotationAxes axes){
 		GameObject board = new GameObject();
 		if(axes == TiltControl.RotationAxes.RotXAndY){
@@ -160,5 +155,16 @@ public class ScriptTests {
 		Assert.Equal(2 * Math.PI / 180, vortex.material.GetFloat("_Angle"), 5);
 		Assert.Equal(0.4, vortex.material.GetFloat("_Radius"), 5);
 		Assert.Equal(0.25F, vortex.material.GetVector("_Center").y);
+	}
+
+	[Fact]
+	public void StartRunsOneFramePerLine(){
+		Application.loadedLevelName = "";
+		Console.SetIn(new StringReader("2 SetLives:2 SetScore:0 blurUp\nHorizontal=1 q\n"));
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		Program.Main();
+		Assert.Equal("camera1 lives 2 score 0 level  rotation (0, 0, 0, 1) _AccumOrig 0.1\n"
+			+ "camera1 lives 2 score 0 level preloader rotation (0, 0, -0.009, 1) _AccumOrig 0.1\n", output.ToString());
 	}
 }
