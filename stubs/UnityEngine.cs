@@ -43,7 +43,7 @@ namespace UnityEngine {
 
 		// Calls the named method, private ones too, on each component that has it.
 		public void SendMessage(string methodName, params object[] args){
-			foreach(Component component in components.ToArray()){
+			foreach(Component component in components){
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if(method != null){
 					method.Invoke(component, args);
