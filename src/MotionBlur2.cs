@@ -7,8 +7,9 @@ public class MotionBlur2 : ImageEffectBase {
 
 	RenderTexture accumTexture;
 
-	~MotionBlur2 () {
+	void OnDisable () {
 		Destroy( accumTexture );
+		accumTexture = null;
 	}
 
 	// Called by camera to apply image effect

@@ -133,6 +133,9 @@ public class ScriptTests {
 		RenderTexture accum = blur.material.GetTexture("_AccumTexture");
 		Render(cam, 640, 480);
 		Assert.Same(accum, blur.material.GetTexture("_AccumTexture"));
+		Send(cam, "OnDisable", 1);
+		Render(cam, 640, 480);
+		Assert.NotSame(accum, blur.material.GetTexture("_AccumTexture"));
 		Render(cam, 640, 200);
 		Assert.Equal(200, blur.material.GetTexture("_AccumTexture").height);
 		Send(cam, "blurUp", 3);
